@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class IconTippsGO : MonoBehaviour
+{
+    public GameObject ScriptObject;
+}
