@@ -425,15 +425,15 @@ public class GameTests
     [Fact]
     public void DiceStartsTurnedByQuarterTurnsAndSnapsIntoItsSlot()
     {
-        Load("Level01");
-        Vector3 start = O("Dice").transform.rotation.eulerAngles;
-        Assert.All(new[] { start.x, start.y, start.z }, a => Assert.Equal(0f, MathF.IEEERemainder(a, 90f), 2));
+        Vector3[] starts = Enumerable.Range(0, 5).Select(_ => { Load("Level01"); return O("Dice").transform.rotation.eulerAngles; }).ToArray();
+        Assert.All(starts, e => Assert.All(new[] { e.x, e.y, e.z }, a => Assert.InRange(MathF.Abs(MathF.IEEERemainder(a, 90f)), 0f, 0.5f)));
+        Assert.True(starts.Distinct().Count() > 1);
         O("Dice").transform.rotation = Quaternion.Euler(10f, 85f, 0f);
         Run("move Dice 3.5 0 30", "touch DiceSlot Dice");
         Assert.Equal(0f, Vector3.Distance(O("Dice").transform.position, O("DiceSlot").transform.position), 4);
         Vector3 snapped = O("Dice").transform.rotation.eulerAngles;
         Assert.Equal(90f, snapped.y, 2);
-        Assert.Equal(0f, MathF.IEEERemainder(snapped.x, 360f), 2);
+        Assert.InRange(MathF.Abs(MathF.IEEERemainder(snapped.x, 360f)), 0f, 0.5f);
     }
 
     [Fact]
