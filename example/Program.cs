@@ -14,7 +14,8 @@ public static class Program
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Scenes.Register();
         SceneManager.LoadScene("MainMenu");
-        Engine.Frame();
+        Engine.Frame(); // loads the menu
+        Engine.Frame(); // starts its scripts
         Console.WriteLine(Status());
         string line;
         while (Application.isPlaying && (line = Console.ReadLine()) != null)
