@@ -429,6 +429,8 @@ public class GameTests
         Assert.All(starts, e => Assert.All(new[] { e.x, e.y, e.z }, a => Assert.InRange(MathF.Abs(MathF.IEEERemainder(a, 90f)), 0f, 0.5f)));
         Assert.True(starts.Distinct().Count() > 1);
         O("Dice").transform.rotation = Quaternion.Euler(10f, 85f, 0f);
+        Run("touch DiceSlot Dice", "move vThirdPersonController 3.5 0 30", "touch DiceSlot");
+        Assert.Equal(3.5f, O("vThirdPersonController").transform.position.x);
         Run("move Dice 3.5 0 30", "touch DiceSlot Dice");
         Assert.Equal(0f, Vector3.Distance(O("Dice").transform.position, O("DiceSlot").transform.position), 4);
         Vector3 snapped = O("Dice").transform.rotation.eulerAngles;

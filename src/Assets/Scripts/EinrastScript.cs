@@ -19,7 +19,7 @@ public class EinrastScript : MonoBehaviour
 
     private void OnTriggerStay(Collider other)
     {
-        if (RastObject != null)
+        if (RastObject != null && other.gameObject == RastObject)
         {
             if((transform.position - other.gameObject.transform.position).magnitude < DistThres)
             {
