@@ -24,9 +24,9 @@ public class EinrastScript : MonoBehaviour
             if((transform.position - other.gameObject.transform.position).magnitude < DistThres)
             {
                 RastObjEuler = other.gameObject.transform.rotation.eulerAngles;
-                Vector3 OrtoQuat = new Vector3(Mathf.Round(RastObjEuler.x / 90) * 90, Mathf.Round(RastObjEuler.y / 90) * 90, Mathf.Round(RastObjEuler.z / 90) * 90);
+                Vector3 OrtoEuler = new Vector3(Mathf.Round(RastObjEuler.x / 90) * 90, Mathf.Round(RastObjEuler.y / 90) * 90, Mathf.Round(RastObjEuler.z / 90) * 90);
                 other.gameObject.transform.position = transform.position;
-                other.gameObject.transform.rotation = Quaternion.Euler(OrtoQuat.x, OrtoQuat.y, OrtoQuat.z);
+                other.gameObject.transform.rotation = Quaternion.Euler(OrtoEuler.x, OrtoEuler.y, OrtoEuler.z);
                 RastObject = null;
             }
         }
