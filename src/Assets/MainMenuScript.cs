@@ -99,7 +99,7 @@ public class MainMenuScript : MonoBehaviour
         if (GERToggle.GetComponent<Toggle>().isOn)
         {
             Language = 1;
-            PlayerPrefs.SetInt("Language", 1);
+            PlayerPrefs.SetInt("Language", Language);
 
             MusicLabel.GetComponent<Text>().text = "Musik";
             QuitLabel.GetComponent<Text>().text = "Ende";
@@ -108,7 +108,7 @@ public class MainMenuScript : MonoBehaviour
         else
         {
             Language = 2;
-            PlayerPrefs.SetInt("Language", 2);
+            PlayerPrefs.SetInt("Language", Language);
 
             MusicLabel.GetComponent<Text>().text = "Music";
             QuitLabel.GetComponent<Text>().text = "Quit";
